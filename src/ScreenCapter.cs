@@ -24,12 +24,12 @@ public class ScreenCapter : MonoBehaviour {
 	}
 
 	void OnGUI(){
-		GUI.DrawTexture (new Rect(200,100,300,0),border);
-		GUI.DrawTexture (new Rect(200,300,300,0),border);
-		GUI.DrawTexture (new Rect(200,60,2,0),border);
-		GUI.DrawTexture (new Rect(500,100,2,0),border);
+		UnityEngine.GUI.DrawTexture (new Rect(200,100,300,0),border);
+		UnityEngine.GUI.DrawTexture (new Rect(200,300,300,0),border);
+		UnityEngine.GUI.DrawTexture (new Rect(200,60,2,0),border);
+		UnityEngine.GUI.DrawTexture (new Rect(500,100,2,0),border);
 		if (shot) {
-			GUI.DrawTexture (new Rect (10, 10, 70, 40), screenCap);
+			UnityEngine.GUI.DrawTexture (new Rect (10, 10, 70, 40), screenCap);
 		}
 	}
 
