@@ -8,7 +8,7 @@ namespace UnityEngine
     public class AndroidJavaObject
     {
         protected string className;
-        public List<string> calls = new List<string>();
+        List<string> calls = new List<string>();
 
         public AndroidJavaObject(string className, params object[] args) { this.className = className; }
 

@@ -18,7 +18,8 @@ namespace UnityEngine
         public static Dictionary<string, int> Prefs = new Dictionary<string, int>();
         public static List<(Rect rect, Texture texture)> Draws = new List<(Rect, Texture)>();
         public static Touch[] Touches = new Touch[0];
-        public static HashSet<KeyCode> Keys = new HashSet<KeyCode>(), LastKeys = new HashSet<KeyCode>();
+        public static HashSet<KeyCode> Keys = new HashSet<KeyCode>();
+        internal static HashSet<KeyCode> LastKeys = new HashSet<KeyCode>();
         public static bool Quit;
         internal static float time;
         internal static int frame, loaded, toLoad = -1;
@@ -62,13 +63,12 @@ namespace UnityEngine
         internal static MonoBehaviour[] Behaviours() =>
             Objects.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToArray();
 
-        internal static bool Send(object target, string message, params object[] args)
+        internal static void Send(object target, string message, params object[] args)
         {
             var type = target.GetType();
             if (!messages.TryGetValue((type, message), out var method))
                 messages[(type, message)] = method = type.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             method?.Invoke(target, args);
-            return method != null;
         }
 
         static void Wake(MonoBehaviour b, bool start)
@@ -119,7 +119,7 @@ namespace UnityEngine
                     routines.RemoveAll(r => r.owner.gameObject == d.go);
                 }
             LastKeys = new HashSet<KeyCode>(Keys);
-            if (toLoad >= 0) { Load(toLoad); toLoad = -1; }
+            if (toLoad >= 0) { int level = toLoad; toLoad = -1; Load(level); }
         }
 
         internal static void Instantiated(GameObject go)
@@ -152,7 +152,7 @@ namespace UnityEngine
 
         public static void Destroy(Object obj, float t = 0f)
         {
-            Engine.destroys.Add(((obj as GameObject) ?? ((Component)obj).gameObject, Engine.time + t));
+            Engine.destroys.Add(((GameObject)obj, Engine.time + t));
         }
 
         public override string ToString() => name;
