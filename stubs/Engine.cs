@@ -63,12 +63,13 @@ namespace UnityEngine
         internal static MonoBehaviour[] Behaviours() =>
             Objects.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToArray();
 
-        internal static void Send(object target, string message, params object[] args)
+        /// <summary>Calls a message by name, private or public, if the target has it.</summary>
+        internal static object Send(object target, string message, params object[] args)
         {
             var type = target.GetType();
             if (!messages.TryGetValue((type, message), out var method))
                 messages[(type, message)] = method = type.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            method?.Invoke(target, args);
+            return method?.Invoke(target, args);
         }
 
         static void Wake(MonoBehaviour b, bool start)
@@ -218,8 +219,7 @@ namespace UnityEngine
             return null;
         }
 
-        public Coroutine StartCoroutine(string methodName) =>
-            StartCoroutine((IEnumerator)GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, null));
+        public Coroutine StartCoroutine(string methodName) => StartCoroutine((IEnumerator)Engine.Send(this, methodName));
 
         public void InvokeRepeating(string methodName, float time, float repeatRate) =>
             Engine.routines.Add(new Engine.Routine { owner = this, invoke = methodName, due = Engine.time + time, rate = repeatRate });
