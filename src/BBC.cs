@@ -8,7 +8,7 @@ public class BBC : MonoBehaviour {
 
     Touch initialTouch = new Touch();
 
-    void FixedUpdate()
+    void Update()
     {
         foreach (Touch touch in Input.touches)
         {

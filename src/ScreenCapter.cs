@@ -38,7 +38,7 @@ public class ScreenCapter : MonoBehaviour {
 		yield return new WaitForEndOfFrame();
 
 		// ********** crop out
-		screenCap.ReadPixels (new Rect(150, -10, 800, 800), 10, 10);
+		screenCap.ReadPixels (new Rect(150, 0, 590, 490), 10, 10);
 
 		// Apply uploads the read pixels so OnGUI draws the new image.
 		screenCap.Apply ();

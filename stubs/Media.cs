@@ -21,12 +21,20 @@ namespace UnityEngine
 
     public class Texture2D : Texture
     {
+        readonly int width, height;
+
         public Texture2D(int width, int height, TextureFormat format, bool mipChain)
         {
             name = $"Texture2D {width}x{height}";
+            (this.width, this.height) = (width, height);
         }
 
-        public void ReadPixels(Rect source, int destX, int destY) { }
+        /// <summary>As the engine does, an area off the screen's corner or past the texture is an error.</summary>
+        public void ReadPixels(Rect source, int destX, int destY)
+        {
+            if (source.x < 0 || source.y < 0 || destX + source.width > width || destY + source.height > height)
+                Debug.Log("Trying to read pixels out of bounds");
+        }
         public void Apply() { }
     }
 

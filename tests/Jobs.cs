@@ -233,6 +233,7 @@ public class Jobs
         Do("tap MenuGUI.PlayEndless", "wait 0.1");
         Assert.Equal(4, Engine.Draws.Count);
         Do("tap ScreenCapter.TakePhoto", "wait 0.02");
+        Assert.DoesNotContain("out of bounds", Printed());
         Assert.Equal(5, Engine.Draws.Count);
         Assert.Equal(("(10, 10, 70, 40)", "Texture2D 600x500"), (Engine.Draws[4].rect.ToString(), Engine.Draws[4].texture.ToString()));
     }
