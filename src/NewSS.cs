@@ -9,7 +9,7 @@ public class NewSS : MonoBehaviour {
 	// Use this for initialization
 	public void Start () 
 	{
-		AndroidJavaClass intentClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+		new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 	}
 	
 	/// <summary>
